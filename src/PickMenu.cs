@@ -18,7 +18,7 @@ public class PickMenu : MonoBehaviour {
 		
 	}
 
-    void SelectedPlay()
+    public void SelectedPlay()
     {
         PlayMenu.enabled = false;
     }
