@@ -8,6 +8,7 @@ using UnityEngine.UI;
 /// </summary>
 public class MenuScene
 {
+    public static readonly string[] mazes = { "One", "Two", "Three", "Four", "Five" };
     public readonly Dictionary<string, GameObject> objects = new Dictionary<string, GameObject>();
 
     public MenuScene()
@@ -32,7 +33,6 @@ public class MenuScene
         }
         manager.TimerDisplay = Add("TimerDisplay").AddComponent<Text>();
 
-        string[] mazes = { "One", "Two", "Three", "Four", "Five" };
         for (int maze = 1; maze <= 5; maze++)
         {
             foreach (var (trigger, selfNumber) in new[] { ("StartTimer", 0), ("EndTimer", maze) })

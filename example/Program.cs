@@ -12,7 +12,6 @@ var scene = new MenuScene();
 scene.Send("Awake");
 scene.Send("Start");
 var buttons = new MonoBehaviour[] { scene["GameManager"].GetComponent<ManagerScript>(), scene["PlayMenu"].GetComponent<PickMenu>() };
-string[] mazes = { "One", "Two", "Three", "Four", "Five" };
 Show();
 
 string line;
@@ -63,7 +62,7 @@ void Show()
     }
     Console.WriteLine("Scene " + SceneManager.sceneIndex + " | shown: " + string.Join(", ", shown));
     Console.WriteLine(scene["TimerDisplay"].GetComponent<Text>().text);
-    Console.WriteLine(string.Join(" | ", mazes.Select(maze => scene["Best_Time_" + maze].GetComponent<Text>().text)));
-    Console.WriteLine("Unlock images: " + string.Join(", ", mazes.Skip(1).Select(maze =>
+    Console.WriteLine(string.Join(" | ", MenuScene.mazes.Select(maze => scene["Best_Time_" + maze].GetComponent<Text>().text)));
+    Console.WriteLine("Unlock images: " + string.Join(", ", MenuScene.mazes.Skip(1).Select(maze =>
         maze + " " + (scene["Image_" + maze + "_Unlock"].GetComponent<Image>().color == Color.white ? "white" : "black"))));
 }
