@@ -141,8 +141,8 @@ public class ManagerScript : MonoBehaviour {
         mazeThree = PlayerPrefs.GetInt("Maze_Unlocked_3", mazeThree);
         mazeFour = PlayerPrefs.GetInt("Maze_Unlocked_4", mazeFour);
         mazeFive = PlayerPrefs.GetInt("Maze_Unlocked_5", mazeFive);
-        // These reads replace the fields with whatever was last saved, so the shown value is the
-        // last finishing time, not the lowest.
+        // The finish triggers save only a run that beats the saved time, so these reads show the
+        // lowest finishing time.
         MazeOneBestTime = PlayerPrefs.GetFloat("Time_One_Maze", MazeOneBestTime);
         MazeTwoBestTime = PlayerPrefs.GetFloat("Time_Two_Maze", MazeTwoBestTime);
         MazeThreeBestTime = PlayerPrefs.GetFloat("Time_Three_Maze", MazeThreeBestTime);

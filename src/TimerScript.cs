@@ -32,9 +32,9 @@ public class TimerScript : MonoBehaviour {
         //Runs for level one.
         if ((GameManager.GetComponent<ManagerScript>().timerRunning) && (self_number == 1))
         {
-            // Writes the run time over any saved time and unlocks the next maze. Inside the SetInt
+            // Keeps the faster time saved and unlocks the next maze. Inside the SetInt
             // call, the assignment both sets the field and returns 1 as the value saved.
-            PlayerPrefs.SetFloat("Time_One_Maze", GameManager.GetComponent<ManagerScript>().CurrentTime);
+            PlayerPrefs.SetFloat("Time_One_Maze", Mathf.Min(GameManager.GetComponent<ManagerScript>().CurrentTime, PlayerPrefs.GetFloat("Time_One_Maze", float.MaxValue)));
             PlayerPrefs.SetInt("Maze_Unlocked_2", GameManager.GetComponent<ManagerScript>().mazeTwo = 1);
             transform.position = new Vector3(-1000f, -1000f, -1000f);
             // Stopping the timer keeps the later branches from also firing in this call.
@@ -50,7 +50,7 @@ public class TimerScript : MonoBehaviour {
         //Runs for level two.
         if ((GameManager.GetComponent<ManagerScript>().timerRunning) && (self_number == 2))
         {
-            PlayerPrefs.SetFloat("Time_Two_Maze", GameManager.GetComponent<ManagerScript>().CurrentTime);
+            PlayerPrefs.SetFloat("Time_Two_Maze", Mathf.Min(GameManager.GetComponent<ManagerScript>().CurrentTime, PlayerPrefs.GetFloat("Time_Two_Maze", float.MaxValue)));
             PlayerPrefs.SetInt("Maze_Unlocked_3", GameManager.GetComponent<ManagerScript>().mazeThree = 1);
             transform.position = new Vector3(-1000f, -1000f, -1000f);
             GameManager.GetComponent<ManagerScript>().timerRunning = false;
@@ -62,7 +62,7 @@ public class TimerScript : MonoBehaviour {
         //Runs for level three.
         if ((GameManager.GetComponent<ManagerScript>().timerRunning) && (self_number == 3))
         {
-            PlayerPrefs.SetFloat("Time_Three_Maze", GameManager.GetComponent<ManagerScript>().CurrentTime);
+            PlayerPrefs.SetFloat("Time_Three_Maze", Mathf.Min(GameManager.GetComponent<ManagerScript>().CurrentTime, PlayerPrefs.GetFloat("Time_Three_Maze", float.MaxValue)));
             PlayerPrefs.SetInt("Maze_Unlocked_4", GameManager.GetComponent<ManagerScript>().mazeFour = 1);
             transform.position = new Vector3(-1000f, -1000f, -1000f);
             GameManager.GetComponent<ManagerScript>().timerRunning = false;
@@ -74,7 +74,7 @@ public class TimerScript : MonoBehaviour {
         //Runs for level four.
         if ((GameManager.GetComponent<ManagerScript>().timerRunning) && (self_number == 4))
         {
-            PlayerPrefs.SetFloat("Time_Four_Maze", GameManager.GetComponent<ManagerScript>().CurrentTime);
+            PlayerPrefs.SetFloat("Time_Four_Maze", Mathf.Min(GameManager.GetComponent<ManagerScript>().CurrentTime, PlayerPrefs.GetFloat("Time_Four_Maze", float.MaxValue)));
             PlayerPrefs.SetInt("Maze_Unlocked_5", GameManager.GetComponent<ManagerScript>().mazeFive = 1);
             transform.position = new Vector3(-1000f, -1000f, -1000f);
             GameManager.GetComponent<ManagerScript>().timerRunning = false;
@@ -86,7 +86,7 @@ public class TimerScript : MonoBehaviour {
         //Runs for level five.
         if ((GameManager.GetComponent<ManagerScript>().timerRunning) && (self_number == 5))
         {
-            PlayerPrefs.SetFloat("Time_Five_Maze", GameManager.GetComponent<ManagerScript>().CurrentTime);
+            PlayerPrefs.SetFloat("Time_Five_Maze", Mathf.Min(GameManager.GetComponent<ManagerScript>().CurrentTime, PlayerPrefs.GetFloat("Time_Five_Maze", float.MaxValue)));
             // Unlocking maze six sets a flag that no menu image reads.
             PlayerPrefs.SetInt("Maze_Unlocked_6", GameManager.GetComponent<ManagerScript>().mazeSix = 1);
             transform.position = new Vector3(-1000f, -1000f, -1000f);

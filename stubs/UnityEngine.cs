@@ -90,6 +90,11 @@ namespace UnityEngine
         public static float deltaTime => 0.02f;
     }
 
+    public static class Mathf
+    {
+        public static float Min(float a, float b) => System.Math.Min(a, b);
+    }
+
     public static class PlayerPrefs
     {
         static readonly Dictionary<string, int> ints = new Dictionary<string, int>();

@@ -125,6 +125,15 @@ public class GameTests
         Assert.False(Shown("Player_UI"));
         Assert.Equal(6, SceneManager.sceneIndex);
         Assert.Equal(maze == "One", Shown("C_Level_Off"));
+
+        // A slower run keeps the best time, and a faster one replaces it.
+        foreach (var (runTime, bestTime) in new[] { (50f, 42f), (30f, 30f) })
+        {
+            manager.timerRunning = true;
+            manager.CurrentTime = runTime;
+            scene["EndTimer" + maze].SendMessage("OnTriggerEnter");
+            Assert.Equal(bestTime, PlayerPrefs.GetFloat(timeKey, 0f));
+        }
     }
 
     [Fact]
